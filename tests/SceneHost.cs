@@ -1,0 +1,79 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using UnityEngine;
+
+// The scene's statics and the engine stand-in's records are shared: one test at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+// Does the engine's part for a test, as the example program does, with PlayerPrefs in a file of its own.
+class SceneHost : IDisposable
+{
+	public readonly mainscenecode1 scene = new mainscenecode1
+	{
+		gladTexture = new Texture2D(1, 1),
+		specIcon = new Texture2D(1, 1),
+		p2Texture = new Texture2D(1, 1),
+		emailTexture = new Texture2D(1, 1),
+		pwdTexture = new Texture2D(1, 1),
+		testGUIskin = new GUISkin { customStyles = new[] { new GUIStyle() } },
+	};
+
+	public SceneHost()
+	{
+		PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "playerprefs-" + Guid.NewGuid() + ".json");
+		Application.openedURL = Application.loadedLevel = null;
+		Application.quitCancelled = false;
+		pubvar.myMsg = "";
+	}
+
+	public void Dispose()
+	{
+		File.Delete(PlayerPrefs.path);
+	}
+
+	// Awake and Start by name, then the first frame.
+	public void Start()
+	{
+		scene.SendMessage("Awake");
+		scene.SendMessage("Start");
+		Frame();
+	}
+
+	// One frame: OnGUI, then a step of the coroutines. True while any still runs.
+	public bool Frame()
+	{
+		GUI.BeginFrame();
+		scene.SendMessage("OnGUI");
+		return scene.StepCoroutines();
+	}
+
+	public static GUIControl Drawn(string kind, string text = null)
+	{
+		return GUI.drawn.First(c => c.kind == kind && (text == null || c.text == text));
+	}
+
+	// Types the e-mail and the password, clicks the button, and draws frames until the coroutines are done.
+	public void Submit(string email, string password, string caption)
+	{
+		GUI.Type(Drawn("TextField"), email);
+		GUI.Type(Drawn("PasswordField"), password);
+		GUI.Click(Drawn("Button", caption));
+		for (int i = 0; Frame() && i < 1000; i++)
+			Thread.Sleep(10);
+		Frame();
+	}
+
+	// An address on this machine that nothing listens on now.
+	public static string FreeAddress()
+	{
+		TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+		probe.Start();
+		int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+		probe.Stop();
+		return "http://localhost:" + port + "/";
+	}
+}
