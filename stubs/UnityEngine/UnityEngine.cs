@@ -91,8 +91,7 @@ namespace UnityEngine
 	public static class PlayerPrefs
 	{
 		public static string path = Path.Combine(
-			Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create),
-			"UnityEngineStand-in", "PlayerPrefs.json");
+			Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "UnityEngineStand-in", "PlayerPrefs.json");
 
 		static Dictionary<string, string> Load()
 		{
