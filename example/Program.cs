@@ -16,22 +16,12 @@ string caption = args.Length > 2 ? args[2] : "Login";
 
 SignInServer server = new SignInServer(pubvar.serverBaseAddr);
 
-mainscenecode1 scene = new mainscenecode1
-{
-	gladTexture = new Texture2D(1, 1),
-	specIcon = new Texture2D(1, 1),
-	p2Texture = new Texture2D(1, 1),
-	emailTexture = new Texture2D(1, 1),
-	pwdTexture = new Texture2D(1, 1),
-	testGUIskin = new GUISkin { customStyles = new[] { new GUIStyle() } },
-};
-scene.SendMessage("Awake");
-scene.SendMessage("Start");
-Frame();
+SceneRunner runner = new SceneRunner();
+runner.Start();
 PrintScreen();
 
-GUI.Type(GUI.drawn.First(c => c.kind == "TextField"), args[0]);
-GUI.Type(GUI.drawn.First(c => c.kind == "PasswordField"), args[1]);
+GUI.Type(SceneRunner.Drawn("TextField"), args[0]);
+GUI.Type(SceneRunner.Drawn("PasswordField"), args[1]);
 GUIControl button = GUI.drawn.FirstOrDefault(c => c.kind == "Button" && c.text == caption);
 if (button == null)
 {
@@ -40,24 +30,16 @@ if (button == null)
 }
 GUI.Click(button);
 Console.WriteLine("Typed the e-mail and the password, clicked " + caption);
-while (Frame())
+while (runner.Frame())
 	Thread.Sleep(15);
-Frame();
+runner.Frame();
 PrintScreen();
 Console.WriteLine("URL opened: " + (Application.openedURL ?? "none") + "; level loaded: " + (Application.loadedLevel ?? "none"));
 
-scene.SendMessage("OnApplicationQuit");
+runner.scene.SendMessage("OnApplicationQuit");
 Console.WriteLine("Quitting cancelled: " + Application.quitCancelled);
 server.Stop();
 return 0;
-
-// One frame: the scene draws its GUI, then its coroutines take a step. True while any still runs.
-bool Frame()
-{
-	GUI.BeginFrame();
-	scene.SendMessage("OnGUI");
-	return scene.StepCoroutines();
-}
 
 void PrintScreen()
 {

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -9,19 +8,9 @@ using UnityEngine;
 // The scene's statics and the engine stand-in's records are shared: one test at a time.
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
-// Does the engine's part for a test, as the example program does, with PlayerPrefs in a file of its own.
-class SceneHost : IDisposable
+// Does the engine's part for a test through the example program's SceneRunner, with PlayerPrefs in a file of its own.
+class SceneHost : SceneRunner, IDisposable
 {
-	public readonly mainscenecode1 scene = new mainscenecode1
-	{
-		gladTexture = new Texture2D(1, 1),
-		specIcon = new Texture2D(1, 1),
-		p2Texture = new Texture2D(1, 1),
-		emailTexture = new Texture2D(1, 1),
-		pwdTexture = new Texture2D(1, 1),
-		testGUIskin = new GUISkin { customStyles = new[] { new GUIStyle() } },
-	};
-
 	public SceneHost()
 	{
 		PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "playerprefs-" + Guid.NewGuid() + ".json");
@@ -33,27 +22,6 @@ class SceneHost : IDisposable
 	public void Dispose()
 	{
 		File.Delete(PlayerPrefs.path);
-	}
-
-	// Awake and Start by name, then the first frame.
-	public void Start()
-	{
-		scene.SendMessage("Awake");
-		scene.SendMessage("Start");
-		Frame();
-	}
-
-	// One frame: OnGUI, then a step of the coroutines. True while any still runs.
-	public bool Frame()
-	{
-		GUI.BeginFrame();
-		scene.SendMessage("OnGUI");
-		return scene.StepCoroutines();
-	}
-
-	public static GUIControl Drawn(string kind, string text = null)
-	{
-		return GUI.drawn.First(c => c.kind == kind && (text == null || c.text == text));
 	}
 
 	// Types the e-mail and the password, clicks the button, and draws frames until the coroutines are done.
