@@ -3,7 +3,7 @@ using UnityEngine;
 public class mainscenecode1 : MonoBehaviour {
 	
 	myLogin xlogin=new myLogin();
-	pubvar xxx=new pubvar();	
+	pubvar helpers=new pubvar();	
 	
 	public Texture gladTexture;
 	public Texture specIcon;
@@ -26,7 +26,7 @@ public class mainscenecode1 : MonoBehaviour {
 		Application.runInBackground = true;
 		pubvar.myinttmp=pubvar.myint;			
 		pubvar.myScreenW=Screen.width;					
-		xxx.AdjScale();
+		helpers.AdjScale();
 			
 		pubvar.mydic.wid[1]=1;
 		pubvar.mydic.engword[1]="a slice fresh root ginger";
@@ -2555,13 +2555,13 @@ public class mainscenecode1 : MonoBehaviour {
 
 		tmpTogg = 0;
 		
-		pubvar.aa1 = xxx.MakeTex(2, 2, (Color)new Color32(200, 200, 200, 255));
-		pubvar.aa2 = xxx.MakeTex(2, 2, (Color)new Color32(243, 246, 250, 255));
-		pubvar.aa3 = xxx.MakeTex(2, 2, (Color)new Color32(227, 238, 252, 255));
-		pubvar.aa4 = xxx.MakeTex(2, 2, (Color)new Color32(236, 230, 222, 255));
-		pubvar.aa5 = xxx.MakeTex(2, 2, (Color)new Color32(242, 242, 242, 255));
+		pubvar.aa1 = helpers.MakeTex(2, 2, (Color)new Color32(200, 200, 200, 255));
+		pubvar.aa2 = helpers.MakeTex(2, 2, (Color)new Color32(243, 246, 250, 255));
+		pubvar.aa3 = helpers.MakeTex(2, 2, (Color)new Color32(227, 238, 252, 255));
+		pubvar.aa4 = helpers.MakeTex(2, 2, (Color)new Color32(236, 230, 222, 255));
+		pubvar.aa5 = helpers.MakeTex(2, 2, (Color)new Color32(242, 242, 242, 255));
 		
-		pubvar.aa6 = xxx.MakeTex(2, 2, new Color(0f, 1f, 0f, 0.5f));
+		pubvar.aa6 = helpers.MakeTex(2, 2, new Color(0f, 1f, 0f, 0.5f));
 		
 		guiStyle4.normal.background=pubvar.aa4;
 		guiStyle4.hover.background=pubvar.aa5;
@@ -2635,7 +2635,7 @@ public class mainscenecode1 : MonoBehaviour {
 			}
 			pubvar.xmode=0;
 
-			if(xxx.chkEmail(pubvar.stringOfEmail) || pubvar.stringOfPwd==string.Empty)
+			if(helpers.chkEmail(pubvar.stringOfEmail) || pubvar.stringOfPwd==string.Empty)
 				pubvar.myMsg=pubvar.StrTable[6];
 			else
 			{					

@@ -6,20 +6,20 @@ public class PubvarTests
 	[Fact]
 	public void AdjScaleFitsTheDesignSizeToTheScreen()
 	{
-		pubvar xxx = new pubvar();
+		pubvar helpers = new pubvar();
 		try
 		{
 			(Screen.width, Screen.height) = (1024, 768);
-			xxx.AdjScale();
+			helpers.AdjScale();
 			Assert.Equal((1f, 1f, 0f), (pubvar.scale.x, pubvar.scale.y, pubvar.deltaW));
 
 			(Screen.width, Screen.height) = (1920, 1080);
-			xxx.AdjScale();
+			helpers.AdjScale();
 			Assert.Equal((1.40625f, 1.40625f), (pubvar.scale.x, pubvar.scale.y));
 			Assert.Equal((1920 / 1.40625f - 1024) / 2, pubvar.deltaW, 3);
 
 			(Screen.width, Screen.height) = (800, 800);
-			xxx.AdjScale();
+			helpers.AdjScale();
 			Assert.Equal((0.78125f, 0.78125f, 0f), (pubvar.scale.x, pubvar.scale.y, pubvar.deltaW));
 			Assert.Equal((0f, 0f), (pubvar.pivotPoint.x, pubvar.pivotPoint.y));
 		}
