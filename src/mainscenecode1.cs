@@ -18,7 +18,7 @@ public class mainscenecode1 : MonoBehaviour {
 	public Texture emailTexture;	
 	public Texture pwdTexture;	
 
-	int tmpTogg;
+	int savePwdToggle;
 	
 	void Start ()
 	{
@@ -2553,7 +2553,7 @@ public class mainscenecode1 : MonoBehaviour {
 		pubvar.stringOfEmail = PlayerPrefs.GetString("PlayerEmail");
 		pubvar.stringOfPwd = PlayerPrefs.GetString("stringOfPwd");
 
-		tmpTogg = 0;
+		savePwdToggle = 0;
 		
 		pubvar.aa1 = helpers.MakeTex(2, 2, (Color)new Color32(200, 200, 200, 255));
 		pubvar.aa2 = helpers.MakeTex(2, 2, (Color)new Color32(243, 246, 250, 255));
@@ -2567,9 +2567,9 @@ public class mainscenecode1 : MonoBehaviour {
 		guiStyle4.hover.background=pubvar.aa5;
 		guiStyle4.active.background=pubvar.aa3;
 		
-		Vector2 ii=testGUIskin.customStyles[0].contentOffset;
-		ii.x=50;
-		testGUIskin.customStyles[0].contentOffset=ii;
+		Vector2 offset=testGUIskin.customStyles[0].contentOffset;
+		offset.x=50;
+		testGUIskin.customStyles[0].contentOffset=offset;
 	}
 
 	void OnApplicationQuit() {
@@ -2626,8 +2626,8 @@ public class mainscenecode1 : MonoBehaviour {
 		if(GUI.Button(new Rect(pubvar.deltaW+90,600,200,50),pubvar.StrTable[8],guiStyle3))
 		{
 			PlayerPrefs.SetString("PlayerEmail",pubvar.stringOfEmail);
-			PlayerPrefs.SetInt("SavePwd",tmpTogg);
-			if(tmpTogg!=0){
+			PlayerPrefs.SetInt("SavePwd",savePwdToggle);
+			if(savePwdToggle!=0){
 				PlayerPrefs.SetString("stringOfPwd",pubvar.stringOfPwd);
 			}
 			else{
@@ -2660,11 +2660,11 @@ public class mainscenecode1 : MonoBehaviour {
 			Application.OpenURL(pubvar.serverBaseAddr);
 		
 		
-		string userlang="Copyright © 2013~"+pubvar.VerStr.Substring(8,4)+" All rights reserved.\n"+pubvar.myCmpNm+"(Example Training Works) Inc.\n"+pubvar.VerStr;
+		string copyrightText="Copyright © 2013~"+pubvar.VerStr.Substring(8,4)+" All rights reserved.\n"+pubvar.myCmpNm+"(Example Training Works) Inc.\n"+pubvar.VerStr;
 		
 		guiStyle.normal.textColor=pubvar.mycolor7;
 		guiStyle.fontSize=20;
 		guiStyle.alignment=TextAnchor.MiddleCenter;
-		GUI.Label(new Rect(pubvar.deltaW,680,pubvar.myScreenW,90),userlang,guiStyle);
+		GUI.Label(new Rect(pubvar.deltaW,680,pubvar.myScreenW,90),copyrightText,guiStyle);
 	}
 }
