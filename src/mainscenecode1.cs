@@ -9,10 +9,10 @@ public class mainscenecode1 : MonoBehaviour {
 	public Texture specIcon;
 	public GUISkin testGUIskin;
 	
-	GUIStyle guiStyle = new GUIStyle();
+	GUIStyle labelStyle = new GUIStyle();
 	GUIStyle guiStyle2 = new GUIStyle();
-	GUIStyle guiStyle3 = new GUIStyle();
-	GUIStyle guiStyle4 = new GUIStyle();
+	GUIStyle buttonStyle = new GUIStyle();
+	GUIStyle fieldStyle = new GUIStyle();
 	
 	public Texture p2Texture;	
 	public Texture emailTexture;	
@@ -2563,9 +2563,9 @@ public class mainscenecode1 : MonoBehaviour {
 		
 		pubvar.aa6 = helpers.MakeTex(2, 2, new Color(0f, 1f, 0f, 0.5f));
 		
-		guiStyle4.normal.background=pubvar.aa4;
-		guiStyle4.hover.background=pubvar.aa5;
-		guiStyle4.active.background=pubvar.aa3;
+		fieldStyle.normal.background=pubvar.aa4;
+		fieldStyle.hover.background=pubvar.aa5;
+		fieldStyle.active.background=pubvar.aa3;
 		
 		Vector2 offset=testGUIskin.customStyles[0].contentOffset;
 		offset.x=50;
@@ -2595,35 +2595,35 @@ public class mainscenecode1 : MonoBehaviour {
 		GUI.DrawTexture(new Rect(pubvar.deltaW,0,pubvar.baseW,pubvar.baseH),p2Texture);
 		GUI.DrawTexture(new Rect(pubvar.deltaW+865,107,60,60),specIcon);
 		
-		guiStyle.fontSize=28;
-		guiStyle.alignment=TextAnchor.MiddleCenter;
-		guiStyle.wordWrap=true;
-		guiStyle.normal.textColor=pubvar.myTitleColor;
-		GUI.Label(new Rect(pubvar.deltaW+270,90,600,100),pubvar.myTitle+pubvar.StrTable[57],guiStyle);
+		labelStyle.fontSize=28;
+		labelStyle.alignment=TextAnchor.MiddleCenter;
+		labelStyle.wordWrap=true;
+		labelStyle.normal.textColor=pubvar.myTitleColor;
+		GUI.Label(new Rect(pubvar.deltaW+270,90,600,100),pubvar.myTitle+pubvar.StrTable[57],labelStyle);
 		
-		guiStyle.fontSize=30;
-		guiStyle.alignment=TextAnchor.MiddleRight;
-		guiStyle4=GUI.skin.textField;		
-		guiStyle4.fontSize=30;
-		guiStyle4.alignment=TextAnchor.MiddleLeft;
-		guiStyle4.hover.textColor=pubvar.mycolor6;
-		pubvar.stringOfEmail=GUI.TextField(new Rect(pubvar.deltaW+336,285,458,53),pubvar.stringOfEmail,guiStyle4);
-		pubvar.stringOfPwd=GUI.PasswordField(new Rect(pubvar.deltaW+336,372,458,53),pubvar.stringOfPwd,'*',40,guiStyle4);
+		labelStyle.fontSize=30;
+		labelStyle.alignment=TextAnchor.MiddleRight;
+		fieldStyle=GUI.skin.textField;		
+		fieldStyle.fontSize=30;
+		fieldStyle.alignment=TextAnchor.MiddleLeft;
+		fieldStyle.hover.textColor=pubvar.mycolor6;
+		pubvar.stringOfEmail=GUI.TextField(new Rect(pubvar.deltaW+336,285,458,53),pubvar.stringOfEmail,fieldStyle);
+		pubvar.stringOfPwd=GUI.PasswordField(new Rect(pubvar.deltaW+336,372,458,53),pubvar.stringOfPwd,'*',40,fieldStyle);
 		
-		guiStyle.fontSize=18;
-		guiStyle.wordWrap=true;
-		guiStyle.alignment=TextAnchor.MiddleCenter;
-		guiStyle.normal.textColor=pubvar.mycolor8;
-		GUI.Label(new Rect(pubvar.deltaW,438,pubvar.baseW,35),pubvar.myMsg,guiStyle);		
+		labelStyle.fontSize=18;
+		labelStyle.wordWrap=true;
+		labelStyle.alignment=TextAnchor.MiddleCenter;
+		labelStyle.normal.textColor=pubvar.mycolor8;
+		GUI.Label(new Rect(pubvar.deltaW,438,pubvar.baseW,35),pubvar.myMsg,labelStyle);		
 
-		guiStyle.fontSize=30;
-		guiStyle.normal.textColor=pubvar.mycolor6;
-		guiStyle.alignment=TextAnchor.MiddleLeft;
-		guiStyle3=GUI.skin.button;		
-		guiStyle3.fontSize=30;		
-		guiStyle3.alignment=TextAnchor.MiddleCenter;
+		labelStyle.fontSize=30;
+		labelStyle.normal.textColor=pubvar.mycolor6;
+		labelStyle.alignment=TextAnchor.MiddleLeft;
+		buttonStyle=GUI.skin.button;		
+		buttonStyle.fontSize=30;		
+		buttonStyle.alignment=TextAnchor.MiddleCenter;
 		
-		if(GUI.Button(new Rect(pubvar.deltaW+90,600,200,50),pubvar.StrTable[8],guiStyle3))
+		if(GUI.Button(new Rect(pubvar.deltaW+90,600,200,50),pubvar.StrTable[8],buttonStyle))
 		{
 			PlayerPrefs.SetString("PlayerEmail",pubvar.stringOfEmail);
 			PlayerPrefs.SetInt("SavePwd",savePwdToggle);
@@ -2645,26 +2645,26 @@ public class mainscenecode1 : MonoBehaviour {
 			}
 		}
 		
-		guiStyle3.fontSize=22;
+		buttonStyle.fontSize=22;
 		
-		if(GUI.Button(new Rect(pubvar.deltaW+305,600,200,50),pubvar.StrTable[171],guiStyle3))
+		if(GUI.Button(new Rect(pubvar.deltaW+305,600,200,50),pubvar.StrTable[171],buttonStyle))
 			Application.OpenURL(pubvar.HelpBaseAddr);
 		
-		guiStyle3.fontSize=30;		
-		if(GUI.Button(new Rect(pubvar.deltaW+519,600,200,50),pubvar.StrTable[9],guiStyle3))
+		buttonStyle.fontSize=30;		
+		if(GUI.Button(new Rect(pubvar.deltaW+519,600,200,50),pubvar.StrTable[9],buttonStyle))
 		{
 			Application.LoadLevel("CopyrightScene");
 		}
 			
-		if(GUI.Button(new Rect(pubvar.deltaW+734,600,200,50),pubvar.StrTable[10],guiStyle3))
+		if(GUI.Button(new Rect(pubvar.deltaW+734,600,200,50),pubvar.StrTable[10],buttonStyle))
 			Application.OpenURL(pubvar.serverBaseAddr);
 		
 		
 		string copyrightText="Copyright © 2013~"+pubvar.VerStr.Substring(8,4)+" All rights reserved.\n"+pubvar.myCmpNm+"(Example Training Works) Inc.\n"+pubvar.VerStr;
 		
-		guiStyle.normal.textColor=pubvar.mycolor7;
-		guiStyle.fontSize=20;
-		guiStyle.alignment=TextAnchor.MiddleCenter;
-		GUI.Label(new Rect(pubvar.deltaW,680,pubvar.myScreenW,90),copyrightText,guiStyle);
+		labelStyle.normal.textColor=pubvar.mycolor7;
+		labelStyle.fontSize=20;
+		labelStyle.alignment=TextAnchor.MiddleCenter;
+		GUI.Label(new Rect(pubvar.deltaW,680,pubvar.myScreenW,90),copyrightText,labelStyle);
 	}
 }
