@@ -2555,11 +2555,11 @@ public class mainscenecode1 : MonoBehaviour {
 
 		savePwdToggle = 0;
 		
-		pubvar.aa1 = helpers.MakeTex(2, 2, (Color)new Color32(200, 200, 200, 255));
-		pubvar.aa2 = helpers.MakeTex(2, 2, (Color)new Color32(243, 246, 250, 255));
-		pubvar.aa3 = helpers.MakeTex(2, 2, (Color)new Color32(227, 238, 252, 255));
-		pubvar.aa4 = helpers.MakeTex(2, 2, (Color)new Color32(236, 230, 222, 255));
-		pubvar.aa5 = helpers.MakeTex(2, 2, (Color)new Color32(242, 242, 242, 255));
+		pubvar.aa1 = helpers.MakeTex(2, 2, new Color32(200, 200, 200, 255));
+		pubvar.aa2 = helpers.MakeTex(2, 2, new Color32(243, 246, 250, 255));
+		pubvar.aa3 = helpers.MakeTex(2, 2, new Color32(227, 238, 252, 255));
+		pubvar.aa4 = helpers.MakeTex(2, 2, new Color32(236, 230, 222, 255));
+		pubvar.aa5 = helpers.MakeTex(2, 2, new Color32(242, 242, 242, 255));
 		
 		pubvar.aa6 = helpers.MakeTex(2, 2, new Color(0f, 1f, 0f, 0.5f));
 		
